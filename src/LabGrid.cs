@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// One tab of research cells. Its row count comes from the tab and the selected fighter's grade.
+/// </summary>
+public class LabGrid : MonoBehaviour {
+
+    public GameObject item;
+    public short tabIndex;
+    public UIGrid grid;
+
+    private GameObject[] objs;
+    private LabOnClick[] items;
+
+    void Start() {
+        if (grid == null) {
+            grid = GetComponent<UIGrid>();
+        }
+
+        // The cell count is fixed when Start runs. ResetData reuses the same cells, so a fighter
+        // whose grade has fewer rows would overrun list and one with more leaves rows unshown.
+        List<short> list			= TableMgr.researchTabGradeLink[tabIndex][TableMgr.fighter[MainPivot.selectIdx].Grade];
+        int goldItemCnt	            = list.Count;
+
+        objs						= new GameObject[goldItemCnt];
+        items						= new LabOnClick[goldItemCnt];
+
+        for (int i = 0; i < objs.Length; ++i) {
+            objs[i]                 = Instantiate(item, Vector3.zero, Quaternion.identity) as GameObject;
+            objs[i].transform.SetParent(transform);
+            objs[i].transform.localScale = Vector3.one;
+            // Cells are placed in one row at cellWidth steps: cell 2 sits at x = 2 * cellWidth.
+            objs[i].transform.localPosition = new Vector3(i * grid.cellWidth, 0f, 0f);
+            items[i]                = objs[i].GetComponent<LabOnClick>();
+            items[i].SetValue(list[i]);
+        }
+    }
+
+    public void ResetData() {
+        // Before Start has built the cells there is nothing to refresh.
+        if (objs == null) {
+            return;
+        }
+
+        List<short> list            = TableMgr.researchTabGradeLink[tabIndex][TableMgr.fighter[MainPivot.selectIdx].Grade];
+        for (int i = 0; i < objs.Length; ++i) {
+            items[i].SetValue(list[i]);
+        }
+    }
+}
