@@ -787,6 +787,15 @@ public class TableMgr
         COUNT,
     }
     /// <summary>
+    /// Item_Info ItemType values: how a price of that item is held and paid.
+    /// </summary>
+    public enum IFYTPE
+    {
+        M = 1,
+        GOLD = 2,
+        OTHER = 3,
+    }
+    /// <summary>
     /// One list per research tab, holding ResearchType Index values. Sized in LoadResearchTab.
     /// </summary>
     public static List<short>[] researchTabTypeLink;

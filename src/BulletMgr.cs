@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Resource manager singleton with no members beyond its base.
+/// </summary>
+public class BulletMgr : ResourceManager<BulletMgr>
+{
+}

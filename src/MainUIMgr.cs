@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// The lobby's UI: its message popup, the mission information panel, the gold exchange and the
+/// free ad count.
+/// </summary>
+public class MainUIMgr : MonoBehaviour
+{
+	public enum STATE
+	{
+		Main,
+		MissionInfo
+	}
+
+	public static bool		isTutorial		= false;
+	public static STATE		state			= STATE.Main;
+
+	public GameObject		_Popup;
+	public UILabel			_PopupLabel;
+	public GameObject		_MissionInfo;
+
+	void Awake()
+	{
+		TagMgr.MainUIMgr = this;
+	}
+
+	/// <summary>
+	/// Shows the popup with message row idx, formatted with args.
+	/// </summary>
+	public void CreatePopup(int idx, params object[] args)
+	{
+		_Popup.SetActive(true);
+		_PopupLabel.text = string.Format(TableMgr.Text_MessageGetText(idx), args);
+	}
+
+	public void MissionEp_GoMissionInfo()
+	{
+		state = STATE.MissionInfo;
+		_MissionInfo.SetActive(true);
+	}
+
+	public void GetGold()
+	{
+		// Message 3 tells the player that the gold is short.
+		if(!StoreCtl.ExchangeGold())
+		{
+			CreatePopup(3);
+		}
+	}
+
+	public void OnADFinished(bool isFinished)
+	{
+		if(isFinished)
+		{
+			Constant.Instance.userFreeAD++;
+			TableMgr.SaveForEncrypt(true);
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// An NPC. In MOVE it follows its chain of MovePosition points at speed, and stops (IDLE) after the
+/// last one.
+/// </summary>
+public class NPCCtl : MonoBehaviour
+{
+	public enum STATE
+	{
+		IDLE,
+		MOVE
+	}
+
+	public float			speed			= 10.0f;
+	public MovePosition		nextMovePos;
+
+	STATE					state			= STATE.IDLE;
+
+	public void SetState(STATE state)
+	{
+		this.state = state;
+	}
+
+	void Update()
+	{
+		if(state != STATE.MOVE)
+		{
+			return;
+		}
+
+		Vector3 target	= nextMovePos.transform.position;
+		Vector3 diff	= target - transform.position;
+		float distance	= (float)System.Math.Sqrt(diff.x * diff.x + diff.y * diff.y + diff.z * diff.z);
+		float step		= speed * Time.deltaTime;
+
+		if(step < distance)
+		{
+			transform.position = transform.position + diff * (step / distance);
+		}
+		else
+		{
+			transform.position = target;
+			nextMovePos = nextMovePos.next;
+
+			if(nextMovePos == null)
+			{
+				SetState(STATE.IDLE);
+			}
+		}
+	}
+}
