@@ -45,7 +45,9 @@ public class LoadingMgr : MonoBehaviour
 	
 	public IEnumerator Load()
 	{
+		PrefsMgr.LoadPrefs();
 		TableMgr.LoadAll();
+		TableMgr.SetDefault();
 		yield return new WaitForEndOfFrame();
 		
 		

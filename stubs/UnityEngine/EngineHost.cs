@@ -19,6 +19,8 @@ namespace UnityEngine
 		/// <summary>Whether Debug also writes to the console.</summary>
 		public static bool Echo = true;
 		public static int frameCount { get; private set; }
+		/// <summary>The objects in the scene, for the host to show what the game built.</summary>
+		public static GameObject[] Objects { get { return objects.ToArray(); } }
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
