@@ -67,7 +67,8 @@ public static class Scenes
 		return go;
 	}
 
-	static void BuildLoading()
+	/// <summary>The KeyManager as the loading scene holds it: its keys and a new player's start values.</summary>
+	public static KeyManager AddKeys()
 	{
 		KeyManager keys				= new GameObject("KeyManager").AddComponent<KeyManager>();
 		keys._DataKey				= DataKey;
@@ -75,6 +76,12 @@ public static class Scenes
 		keys._Start					= new[] { 0, 5000, 500 };
 		keys._Network				= new[] { "localhost" };
 		keys._Num					= 0;
+		return keys;
+	}
+
+	static void BuildLoading()
+	{
+		AddKeys();
 
 		var analytics				= new GameObject("GoogleAnalyticsManager");
 		analytics.AddComponent<GoogleAnalyticsManager>().googleAnalytics

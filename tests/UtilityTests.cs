@@ -7,8 +7,7 @@ public class UtilityTests
 {
 	public UtilityTests()
 	{
-		EngineHost.Reset();
-		new GameObject("KeyManager").AddComponent<KeyManager>()._DataKey = "test-key";
+		World.Fresh();
 	}
 
 	[Fact]
