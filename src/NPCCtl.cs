@@ -29,18 +29,11 @@ public class NPCCtl : MonoBehaviour
 			return;
 		}
 
-		Vector3 target	= nextMovePos.transform.position;
-		Vector3 diff	= target - transform.position;
-		float distance	= (float)System.Math.Sqrt(diff.x * diff.x + diff.y * diff.y + diff.z * diff.z);
-		float step		= speed * Time.deltaTime;
+		Vector3 target		= nextMovePos.transform.position;
+		transform.position	= Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
 
-		if(step < distance)
+		if(transform.position.Equals(target))
 		{
-			transform.position = transform.position + diff * (step / distance);
-		}
-		else
-		{
-			transform.position = target;
 			nextMovePos = nextMovePos.next;
 
 			if(nextMovePos == null)

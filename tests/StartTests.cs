@@ -43,7 +43,7 @@ public class StartTests
 		return EngineHost.Objects.Where(o => o.name == name).ToArray();
 	}
 
-	static bool Near(Vector3 a, Vector3 b) { return Vector3.Distance(a, b) < 0.01f; }
+	static bool Near(Vector3 a, Vector3 b) { return (a - b).magnitude < 0.01f; }
 
 	[Fact]
 	public void LoadingSceneReadsTheSaveAppliesGrantsLoadsManagersAndOpensTheGameScene()
