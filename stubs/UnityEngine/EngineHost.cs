@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static readonly List<string> Logs = new List<string>();
 		/// <summary>Whether Debug also writes to the console.</summary>
 		public static bool Echo = true;
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		/// <summary>The objects in the scene, for the host to show what the game built.</summary>
 		public static GameObject[] Objects { get { return objects.ToArray(); } }
 

@@ -86,8 +86,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
-		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-
 		public static bool operator ==(Color l, Color r) { return l.r == r.r && l.g == r.g && l.b == r.b && l.a == r.a; }
 		public static bool operator !=(Color l, Color r) { return !(l == r); }
 		public override bool Equals(object other) { return other is Color c && this == c; }
