@@ -26,20 +26,15 @@ public class LabTests
 		Me.userGold.Self = 500;
 	}
 
-	static T Add<T>(GameObject parent, string name) where T : Component
-	{
-		return Node(parent, name).AddComponent<T>();
-	}
-
 	/// <summary>Gives each label, sprite and button field of c a child holding one, as the scene does.</summary>
 	static T Fill<T>(T c) where T : Component
 	{
 		foreach (FieldInfo f in typeof(T).GetFields())
 		{
 			GameObject go = c.gameObject;
-			Component made = f.FieldType == typeof(UILabel) ? Add<UILabel>(go, f.Name)
-				: f.FieldType == typeof(UISprite) ? Add<UISprite>(go, f.Name)
-				: f.FieldType == typeof(UIButton) ? Add<UIButton>(go, f.Name) : (Component)null;
+			Component made = f.FieldType == typeof(UILabel) ? World.Add<UILabel>(go, f.Name)
+				: f.FieldType == typeof(UISprite) ? World.Add<UISprite>(go, f.Name)
+				: f.FieldType == typeof(UIButton) ? World.Add<UIButton>(go, f.Name) : (Component)null;
 			if (made != null) f.SetValue(c, made);
 		}
 		return c;
@@ -47,8 +42,7 @@ public class LabTests
 
 	static GameObject Node(GameObject parent, string name, bool active = true)
 	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
+		GameObject go = World.Child(parent, name);
 		go.SetActive(active);
 		return go;
 	}
@@ -56,7 +50,7 @@ public class LabTests
 	static T[] Many<T>(GameObject parent, int n) where T : Component
 	{
 		var list = new T[n];
-		for (int i = 0; i < n; ++i) list[i] = Add<T>(parent, typeof(T).Name + i);
+		for (int i = 0; i < n; ++i) list[i] = World.Add<T>(parent, typeof(T).Name + i);
 		return list;
 	}
 
@@ -65,23 +59,23 @@ public class LabTests
 	{
 		EngineHost.RegisterPrefab("UI/LabItem", () => Fill(new GameObject("LabItem").AddComponent<LabOnClick>()).gameObject);
 		GameObject root = World.Inactive("UI Root");
-		ui = Fill(Add<MainUIMgr>(root, "MainUIMgr"));
+		ui = Fill(World.Add<MainUIMgr>(root, "MainUIMgr"));
 		(ui._Popup = ui._PopupLabel.gameObject).SetActive(false);
 		ui._MissionInfo = Node(ui.gameObject, "MissionInfo", false);
 
-		lab = Fill(Add<Lab>(root, "Lab"));
+		lab = Fill(World.Add<Lab>(root, "Lab"));
 		GameObject g = lab.gameObject;
 		lab.TabLabel = Many<UILabel>(g, 5);
 		lab.stars = Many<UISprite>(g, 5);
-		lab.statistic = Fill(Add<FighterStatistic>(g, "Statistic"));
+		lab.statistic = Fill(World.Add<FighterStatistic>(g, "Statistic"));
 		lab.statistic.label = Many<UILabel>(lab.statistic.gameObject, 5);
-		lab.weaponInfo = Add<LabWeaponInfo>(g, "WeaponInfo");
+		lab.weaponInfo = World.Add<LabWeaponInfo>(g, "WeaponInfo");
 		lab.weaponInfo.labels = Many<UILabel>(lab.weaponInfo.gameObject, 12);
-		(lab.labPopup = Add<LabPopup>(g, "LabPopup")).gameObject.SetActive(false);
+		(lab.labPopup = World.Add<LabPopup>(g, "LabPopup")).gameObject.SetActive(false);
 		lab.grids = new LabGrid[5];
 		for (short t = 0; t < 5; ++t)
 		{
-			LabGrid grid = lab.grids[t] = Add<LabGrid>(g, "Grid" + t);
+			LabGrid grid = lab.grids[t] = World.Add<LabGrid>(g, "Grid" + t);
 			grid.tabIndex = t;
 			grid.grid = grid.gameObject.AddComponent<UIGrid>();
 			grid.item = (GameObject)Resources.Load("UI/LabItem");
@@ -90,10 +84,10 @@ public class LabTests
 		lab.unlock01 = Node(g, "Unlock01"); lab.unlock02 = Node(g, "Unlock02");
 		lab.unlockItem = Many<UISprite>(lab.unlock02, 2);
 		lab.unlockValue = Many<UILabel>(lab.unlock02, 2);
-		(lab.choicePopup = Fill(Add<LabChoicePopup>(g, "ChoicePopup"))).gameObject.SetActive(false);
+		(lab.choicePopup = Fill(World.Add<LabChoicePopup>(g, "ChoicePopup"))).gameObject.SetActive(false);
 		lab._Selector = Node(g, "Selector").transform;
 
-		menu = Add<ScrollMenu>(g, "ScrollMenu");
+		menu = World.Add<ScrollMenu>(g, "ScrollMenu");
 		menu._Color = new[] { new Color(1f, 0.8f, 0.2f), new Color(0.4f, 0.4f, 0.4f) };
 		menu._Button = Many<UIButton>(menu.gameObject, 5);
 		menu._Triangle = new TweenRotation[5]; menu._Info = new TweenScale[5]; menu._List = new GameObject[5];
@@ -101,7 +95,7 @@ public class LabTests
 		{
 			menu._Triangle[i] = menu._Button[i].gameObject.AddComponent<TweenRotation>();
 			menu._Triangle[i].to = new Vector3(0f, 0f, 90f);
-			menu._Info[i] = Add<TweenScale>(menu._Button[i].gameObject, "Info");
+			menu._Info[i] = World.Add<TweenScale>(menu._Button[i].gameObject, "Info");
 			menu._Info[i].from = new Vector3(1f, 0f, 1f);
 			menu._List[i] = lab.grids[i].gameObject;
 		}
@@ -126,15 +120,6 @@ public class LabTests
 		Me.userUp = new string(up);
 	}
 
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Error")); }
-
-	/// <summary>Reads the save back into a new Constant, as the next start would.</summary>
-	static Constant Reloaded()
-	{
-		typeof(Constant).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		TableMgr.LoadForDecrypt(false);
-		return Constant.Instance;
-	}
 
 	[Fact]
 	public void OpeningTheLabShowsTheFightersStatsCellsUnlockPriceAndBuyButton()
@@ -181,7 +166,7 @@ public class LabTests
 		Assert.Equal(0, lab._SelItem);
 		Assert.Equal("Max EN", lab._BuyButton.text);
 		Assert.Equal(UIButtonColor.State.Disabled, lab.button.state);
-		NoErrors();
+		World.NoErrors();
 	}
 
 	[Fact]
@@ -204,7 +189,7 @@ public class LabTests
 		Assert.Equal(1, lab._Selected);
 		Assert.False(lab.unlock01.activeSelf);
 		Assert.True(lab.unlock02.activeSelf);
-		NoErrors();
+		World.NoErrors();
 	}
 
 	[Fact]
@@ -237,9 +222,9 @@ public class LabTests
 		lab.Research();
 		Assert.Equal("Research cap reached. EN", Popup());
 		Assert.Equal(4600, Me.userM.Self);
-		NoErrors();
+		World.NoErrors();
 
-		Constant saved = Reloaded();
+		Constant saved = World.Reloaded();
 		Assert.Equal(4600, saved.userM.Self);
 		Assert.Equal(3, Nibble.GetHigh(saved.data[Hawk * 20 + 1]));
 		Assert.Equal(4, saved.GetResearchCnt(Hawk));
@@ -287,8 +272,8 @@ public class LabTests
 		Assert.Equal(2000, Me.userM.Self);
 		Assert.True(Me.IsUnlocked(Hawk));
 		Assert.False(lab.unlock02.activeSelf);
-		NoErrors();
-		Assert.Equal('1', Reloaded().userAirplaneIdx[Hawk]);
+		World.NoErrors();
+		Assert.Equal('1', World.Reloaded().userAirplaneIdx[Hawk]);
 	}
 
 	[Fact]
@@ -325,7 +310,7 @@ public class LabTests
 		Assert.Equal(0, Me.data[Hawk * 20 + 0]);
 		Assert.Equal("0 / 7[FF0000FF](-3)[-]", lab.statistic.research.text);
 		Assert.False(lab.statistic.btnReset.isEnabled);
-		NoErrors();
+		World.NoErrors();
 	}
 
 	[Fact]
@@ -361,7 +346,7 @@ public class LabTests
 		c.ClickGoldItem();
 		Assert.Equal(10, Me.GetMaxResearchCnt(Hawk));
 		Assert.False(lab.statistic.btnFix.isEnabled);
-		NoErrors();
+		World.NoErrors();
 	}
 
 	[Fact]
@@ -442,7 +427,7 @@ public class LabTests
 		Assert.Equal("Max EN", lab._BuyButton.text);
 		lab.UpdateData();
 		Assert.Equal("-", speed.labelType1.text);
-		NoErrors();
+		World.NoErrors();
 	}
 
 	[Fact]

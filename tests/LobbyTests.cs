@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,34 +19,15 @@ public class LobbyTests
 		Me.dailyQuestNum = new int[6];
 	}
 
-	static GameObject Child(GameObject parent, string name)
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static T Add<T>(GameObject parent, string name) where T : Component { return Child(parent, name).AddComponent<T>(); }
-
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Error")); }
-
-	// The save files read back into a new Constant, as the next start would.
-	static Constant Reloaded()
-	{
-		typeof(Constant).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		TableMgr.LoadForDecrypt(false);
-		return Constant.Instance;
-	}
-
 	static EpisodeOnClick EpisodeButton(int epIndex)
 	{
 		GameObject go = World.Inactive("Episode" + epIndex);
 		var button = go.AddComponent<EpisodeOnClick>();
 		button.epIndex = epIndex;
-		button.LabelClear = Add<UILabel>(go, "Clear");
-		button.LabelName = Add<UILabel>(go, "Name");
-		button.medal_s = Add<UISprite>(go, "Medal");
-		button.img_lock = Child(go, "Lock");
+		button.LabelClear = World.Add<UILabel>(go, "Clear");
+		button.LabelName = World.Add<UILabel>(go, "Name");
+		button.medal_s = World.Add<UISprite>(go, "Medal");
+		button.img_lock = World.Child(go, "Lock");
 		go.SetActive(true);
 		return button;
 	}
@@ -86,7 +66,7 @@ public class LobbyTests
 		EpisodeCtl.selectIdx = 1;
 		button.gameObject.SendMessage("OnClick");
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(0, DifficultyBtn.DifficultyLevel);
 		Assert.Equal(0, EpisodeCtl.selectIdx);
 		Assert.Equal(new[] { 6, 7, -1 }, EpisodeCtl.missionIdx.Take(3));
@@ -107,7 +87,7 @@ public class LobbyTests
 		EpisodeCtl.missionIdx[0] = 4;
 		button.gameObject.SendMessage("OnClick");
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(2, DifficultyBtn.DifficultyLevel);
 		Assert.Equal(0, EpisodeCtl.selectIdx);
 		Assert.Equal(4, EpisodeCtl.missionIdx[0]);
@@ -125,13 +105,13 @@ public class LobbyTests
 
 		GameObject scroll = World.Inactive("Scroll");
 		scroll.AddComponent<DynamicScroll>();
-		GameObject grid = Child(scroll, "Grid");
+		GameObject grid = World.Child(scroll, "Grid");
 		var items = new StoreItem[count];
 		for (int i = 0; i < count; ++i)
 		{
-			StoreItem item = Add<StoreItem>(grid, "Item" + (char)('A' + i));
+			StoreItem item = World.Add<StoreItem>(grid, "Item" + (char)('A' + i));
 			item._Texture = item.gameObject.AddComponent<UITexture>();
-			item._Label = Add<UILabel>(item.gameObject, "Owned");
+			item._Label = World.Add<UILabel>(item.gameObject, "Owned");
 			var scrollItem = item.gameObject.AddComponent<DynamicScrollItem>();
 			scrollItem._Obj = item.gameObject;
 			scrollItem._Message = "SetItem";
@@ -149,7 +129,7 @@ public class LobbyTests
 		StoreItem[] items = StoreList(3);
 		Transform selector = TagMgr.Store._Selector;
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(new[] { "0", "1", "2" }, items.Select(i => i.name));
 		Assert.Equal(new[] { "Store_Fighter_00", "Store_Fighter_01", "Store_Fighter_02" }, items.Select(i => i._Texture.mainTexture.name));
 		Assert.Equal("Owned EN", items[0]._Label.text);
@@ -180,7 +160,7 @@ public class LobbyTests
 		items[0].gameObject.SendMessage("SetItem");
 		items[1].gameObject.SendMessage("SetItem");
 		EngineHost.Frame();
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(new[] { 3, 4 }, items.Take(2).Select(i => i.idx));
 		Assert.Equal(new[] { "Store_Fighter_08", "Store_Fighter_09" }, items.Take(2).Select(i => i._Texture.mainTexture.name));
 		Assert.Equal(new[] { true, false }, items.Take(2).Select(i => i._Label.gameObject.activeSelf));
@@ -196,7 +176,7 @@ public class LobbyTests
 		items[1].gameObject.SendMessage("SetItem");
 		EngineHost.Frame();
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal("Store_Fighter_01", items[1]._Texture.mainTexture.name);
 		// Still fighter 1, not owned (fighter 0 would show the label).
 		Assert.False(items[1]._Label.gameObject.activeSelf);
@@ -207,9 +187,9 @@ public class LobbyTests
 		GameObject go = World.Inactive("Gold" + idx);
 		var button = go.AddComponent<GoldOnClick>();
 		button.idx = idx;
-		button.usd = Add<UILabel>(go, "M");
-		button.g = Add<UILabel>(go, "Gold");
-		button.bonus = Add<UILabel>(go, "Bonus");
+		button.usd = World.Add<UILabel>(go, "M");
+		button.g = World.Add<UILabel>(go, "Gold");
+		button.bonus = World.Add<UILabel>(go, "Bonus");
 		go.SetActive(true);
 		EngineHost.Frame();
 		return button;
@@ -225,7 +205,7 @@ public class LobbyTests
 		Assert.Equal("Bonus EN", button.bonus.text);
 
 		button.gameObject.SendMessage("OnClick");
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(1, StoreCtl.selectidx);
 		Assert.Equal(new[] { 450, 10500 }, new[] { Me.userGold.Self, Me.userM.Self });
 		Assert.False(TagMgr.MainUIMgr._Popup.activeSelf);
@@ -233,10 +213,10 @@ public class LobbyTests
 		EngineHost.LoadScene("GameUIScene");
 		button = GoldButton(2);
 		button.gameObject.SendMessage("OnClick");
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(new[] { 350, 22500 }, new[] { Me.userGold.Self, Me.userM.Self });
 
-		Constant saved = Reloaded();
+		Constant saved = World.Reloaded();
 		Assert.Equal(new[] { 350, 22500 }, new[] { saved.userGold.Self, saved.userM.Self });
 	}
 
@@ -259,7 +239,7 @@ public class LobbyTests
 		button = GoldButton(2);
 		button.gameObject.SendMessage("OnClick");
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal("", lobby._PopupLabel.text);
 		Assert.Equal(new[] { 99, 5000 }, new[] { Me.userGold.Self, Me.userM.Self });
 	}
@@ -272,11 +252,11 @@ public class LobbyTests
 		quest._DailyQuestItem = new DailyQuestItem[6];
 		for (int i = 0; i < 6; ++i)
 		{
-			DailyQuestItem item = Add<DailyQuestItem>(list, "Daily" + i);
-			item._Label = Enumerable.Range(0, 5).Select(n => Add<UILabel>(item.gameObject, "Label" + n)).ToArray();
-			item._SpriteItem = new[] { Add<UISprite>(item.gameObject, "Reward0"), Add<UISprite>(item.gameObject, "Reward1") };
-			item._ProgressBar = Add<UIProgressBar>(item.gameObject, "Bar");
-			item._ButtonReward = Child(item.gameObject, "RewardButton");
+			DailyQuestItem item = World.Add<DailyQuestItem>(list, "Daily" + i);
+			item._Label = Enumerable.Range(0, 5).Select(n => World.Add<UILabel>(item.gameObject, "Label" + n)).ToArray();
+			item._SpriteItem = new[] { World.Add<UISprite>(item.gameObject, "Reward0"), World.Add<UISprite>(item.gameObject, "Reward1") };
+			item._ProgressBar = World.Add<UIProgressBar>(item.gameObject, "Bar");
+			item._ButtonReward = World.Child(item.gameObject, "RewardButton");
 			quest._DailyQuestItem[i] = item;
 		}
 		list.SetActive(true);
@@ -308,7 +288,7 @@ public class LobbyTests
 		Assert.False(claim._ButtonReward.activeSelf);
 
 		spend.Click_Reward();
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(new[] { 5500, 505 }, new[] { Me.userM.Self, Me.userGold.Self });
 		Assert.Equal(3, Me.dailyQuestNow[4]);
 		Assert.Equal("Completed EN", spend._Label[2].text);
@@ -319,12 +299,12 @@ public class LobbyTests
 		Assert.Equal("Reward received. EN", TagMgr.MainUIMgr._PopupLabel.text);
 
 		claim.Click_Reward();
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(515, Me.userGold.Self);
 		Assert.Equal(1, Me.userItems[6]);
 		Assert.Equal("Completed EN", claim._Label[2].text);
 
-		Constant saved = Reloaded();
+		Constant saved = World.Reloaded();
 		Assert.Equal(new[] { false, false, true, false, true, false }, saved.dailyQuestClear);
 		Assert.Equal(4, saved.dailyQuestNow[4]);
 		Assert.Equal(new[] { 5500, 515, 1 }, new[] { saved.userM.Self, saved.userGold.Self, saved.userItems[6] });
@@ -345,7 +325,7 @@ public class LobbyTests
 		Quest.Instance.Click_DailyQuest();
 		item.Click_Reward();
 
-		NoErrors();
+		World.NoErrors();
 		Assert.Equal(new[] { 5300, 500, 0 }, new[] { Me.userM.Self, Me.userGold.Self, Me.userItems.Sum() });
 	}
 
@@ -417,8 +397,8 @@ public class LobbyTests
 		GameObject popupObject = World.Inactive("ItemPopup");
 		var popup = popupObject.AddComponent<Item_Popup>();
 		UIPanel panel = popupObject.AddComponent<UIPanel>();
-		popup.itemName = Add<UILabel>(popupObject, "Name");
-		popup.itemDesc = Add<UILabel>(popupObject, "Desc");
+		popup.itemName = World.Add<UILabel>(popupObject, "Name");
+		popup.itemDesc = World.Add<UILabel>(popupObject, "Desc");
 		popupObject.SetActive(true);
 		GameObject itemObject = World.Inactive("Item");
 		itemObject.AddComponent<Item>().itemIdx = 3;
@@ -432,7 +412,7 @@ public class LobbyTests
 		Assert.Equal("Restores 30% HP ES", popup.itemDesc.text);
 
 		itemObject.SendMessage("OnPress", false);
-		NoErrors();
+		World.NoErrors();
 		Assert.False(panel.enabled);
 	}
 }

@@ -64,14 +64,6 @@ public class ServiceTests
 		Assert.True(EngineHost.RunUntil(() => TagMgr.GameMgr != null && TagMgr.GameMgr.bLoadingCpmplete, 500));
 	}
 
-	/// <summary>The player as the save files hold it.</summary>
-	static Constant Saved()
-	{
-		typeof(Constant).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		TableMgr.LoadForDecrypt(false);
-		return Constant.Instance;
-	}
-
 	static int Logged(string line) { return EngineHost.Logs.Count(l => l == line); }
 
 	[Fact]
@@ -110,7 +102,7 @@ public class ServiceTests
 		Assert.Equal(kits + 2, C.userItems[3]);
 		Assert.False(TagMgr.AirplaneCtl._Popup);
 
-		Constant saved = Saved();
+		Constant saved = World.Reloaded();
 		Assert.Equal(1, saved.userFreeAD);
 		Assert.Equal(strikes + 2, saved.userItems[7]);
 		Assert.Equal(kits + 2, saved.userItems[3]);
@@ -157,7 +149,7 @@ public class ServiceTests
 		Assert.Equal(LoadingMgr.SCENE_GAME, Application.loadedLevelName);
 		EngineHost.Frame();
 		Assert.Equal(LoadingMgr.SCENE_MENU, Application.loadedLevelName);
-		Assert.Equal(2, Saved().saveData1[20]);
+		Assert.Equal(2, World.Reloaded().saveData1[20]);
 
 		EngineHost.Pause(true);
 		Assert.Equal(1, Logged("Supersonic: onPause"));

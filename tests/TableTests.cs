@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,11 +16,6 @@ public class TableTests
 	{
 		World.Fresh();
 		PrefsMgr._Language = PrefsMgr.Language.English;
-	}
-
-	static void FreshConstant()
-	{
-		typeof(Constant).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
 	static string SavePath(int type) { return Application.persistentDataPath + TableMgr.SaveFileName(type); }
@@ -93,7 +87,7 @@ public class TableTests
 		TableMgr.SaveForEncrypt(true);
 		for (int t = 0; t < 3; ++t) Assert.True(File.Exists(SavePath(t)));
 
-		FreshConstant();
+		World.NewConstant();
 		TableMgr.LoadForDecrypt(false);
 
 		Assert.Equal(5000, C.userM.Self);
