@@ -176,13 +176,13 @@ public class UtilityTests
 		InvEquipment equipment = new GameObject("Hero").AddComponent<InvEquipment>();
 		EquipRandomItem button = new GameObject("Button").AddComponent<EquipRandomItem>();
 
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnClick");
 		button.equipment = equipment;
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnClick");
 		Assert.Null(equipment.GetItem(InvBaseItem.Slot.Shield));
 
 		AddItem(db, 0, InvBaseItem.Slot.Shield, null);
-		button.SendMessage("OnClick");
+		button.gameObject.SendMessage("OnClick");
 		Assert.Equal(0, equipment.GetItem(InvBaseItem.Slot.Shield).baseItem.id);
 	}
 
@@ -235,10 +235,10 @@ public class UtilityTests
 		UIStorageSlot chest = new GameObject("StorageSlot").AddComponent<UIStorageSlot>();
 		chest.slot = 2;
 		UIItemSlot.mDraggedItem = coin;
-		chest.SendMessage("OnClick");
+		chest.gameObject.SendMessage("OnClick");
 		Assert.Same(coin, UIItemSlot.mDraggedItem);
 		chest.storage = new GameObject("Chest").AddComponent<UIItemStorage>();
-		chest.SendMessage("OnClick");
+		chest.gameObject.SendMessage("OnClick");
 		Assert.Same(coin, chest.storage.GetItem(2));
 		Assert.Null(UIItemSlot.mDraggedItem);
 	}

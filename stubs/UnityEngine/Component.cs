@@ -18,8 +18,6 @@ namespace UnityEngine
 			return gameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
-
 		internal override void OnDestroyNow()
 		{
 			if (this is Behaviour b && b.enabledCalled)

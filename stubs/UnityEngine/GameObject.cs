@@ -15,8 +15,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public string tag { get; set; } = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;

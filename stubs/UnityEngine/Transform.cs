@@ -31,16 +31,14 @@ namespace UnityEngine
 			set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
 
-		public void SetParent(Transform p, bool worldPositionStays = true)
+		/// <summary>Keeps the world position and rotation.</summary>
+		public void SetParent(Transform p)
 		{
 			Vector3 pos = position;
 			Quaternion rot = rotation;
 			Attach(p);
-			if (worldPositionStays)
-			{
-				position = pos;
-				rotation = rot;
-			}
+			position = pos;
+			rotation = rot;
 			EngineHost.Refresh(gameObject, true);
 		}
 
