@@ -58,10 +58,7 @@ namespace UnityEngine
 					Call(b, "Start", null);
 				}
 			}
-			foreach (MonoBehaviour b in Live())
-			{
-				if (b.started && IsLive(b)) Call(b, "Update", null);
-			}
+			Started("Update");
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
@@ -69,15 +66,21 @@ namespace UnityEngine
 				else if (c.steppedFrame != frameCount && Ready(c.wait)) Step(c);
 			}
 			coroutines.RemoveAll(c => c.done);
-			foreach (MonoBehaviour b in Live())
-			{
-				if (b.started && IsLive(b)) Call(b, "LateUpdate", null);
-			}
+			Started("LateUpdate");
 			while (loads.Count > 0)
 			{
 				var load = loads.Dequeue();
 				Load(load.name, load.additive);
 				load.op.isDone = true;
+			}
+		}
+
+		// Sends the message to each live behaviour whose Start has run.
+		static void Started(string message)
+		{
+			foreach (MonoBehaviour b in Live())
+			{
+				if (b.started && IsLive(b)) Call(b, message, null);
 			}
 		}
 
