@@ -4833,10 +4833,10 @@ public class TableMgr
 
     public static string GetTime(float _Time) {
 		string ret = string.Empty;
-		// 125.4 gives "2:05". Under a minute only the seconds are shown: 42.3 gives "42". "#00"
-		// rounds and keeps at least two digits.
+		// 125.4 gives "2:05". Under a minute only the seconds are shown: 42.3 gives "42". The
+		// fraction of a second is dropped, so 119.6 gives "1:59"; "#00" keeps at least two digits.
 		int min = (int) (_Time / 60.0f);
-        float sec = (_Time % 60.0f);
+        int sec = (int) (_Time % 60.0f);
         if (min > 0) {
 			ret = min + ":";
         }

@@ -112,6 +112,8 @@ public class UtilityTests
 		Assert.InRange(TableMgr.GetTimestamp(), seconds - 2, seconds + 2);
 		Assert.Equal("2:05", TableMgr.GetTime(125.4f));
 		Assert.Equal("42", TableMgr.GetTime(42.3f));
+		Assert.Equal("1:59", TableMgr.GetTime(119.6f));
+		Assert.Equal("59", TableMgr.GetTime(59.7f));
 	}
 
 	[Fact]
