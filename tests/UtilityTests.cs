@@ -233,6 +233,11 @@ public class UtilityTests
 		Assert.Null(UIItemSlot.mDraggedItem);
 		Assert.Same(sword, slot.equipment.GetItem(InvBaseItem.Slot.Weapon));
 		Assert.Equal("Item 1", slot.label.text);
+		var shield = new InvGameItem(3, AddItem(db, 3, InvBaseItem.Slot.Shield, null));
+		UIItemSlot.mDraggedItem = shield;
+		slotObject.SendMessage("OnClick");
+		Assert.Same(shield, UIItemSlot.mDraggedItem);
+		Assert.Same(sword, slot.equipment.GetItem(InvBaseItem.Slot.Weapon));
 
 		UIStorageSlot chest = new GameObject("StorageSlot").AddComponent<UIStorageSlot>();
 		chest.slot = 2;

@@ -21,10 +21,11 @@ public class InvEquipment : MonoBehaviour
 
 	/// <summary>
 	/// Stores the item (null empties the slot), shows its attachment on the slot's attachment points
-	/// and returns the item that was there.
+	/// and returns the item that was there. An item made for another slot is handed back unchanged.
 	/// </summary>
 	public InvGameItem Replace (InvBaseItem.Slot slot, InvGameItem item)
 	{
+		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem prev = mItems[(int)slot];
 		mItems[(int)slot] = item;
 
