@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Resource manager for the NPCs. The kill counts are saved with the quests; Protect_OnOff tells
-/// whether the current mission is an escort mission.
+/// Resource manager for the NPCs. The kill counts are saved in the player's main save
+/// (TableMgr.LocalSave); Protect_OnOff tells whether the current mission is an escort mission.
 /// </summary>
 public class NPCMgr : ResourceManager<NPCMgr>
 {

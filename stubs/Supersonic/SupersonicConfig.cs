@@ -5,8 +5,6 @@ public class SupersonicConfig
 {
 	static SupersonicConfig _Instance;
 
-	bool _ClientSideCallbacks = false;
-
 	public static SupersonicConfig Instance
 	{
 		get
@@ -16,6 +14,7 @@ public class SupersonicConfig
 		}
 	}
 
+	// The stand-in always calls the game's handlers on its own side, so there is nothing to set.
 	public void setClientSideCallbacks(bool status)
-	{ _ClientSideCallbacks = status; }
+	{ }
 }

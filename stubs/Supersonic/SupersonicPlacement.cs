@@ -1,7 +1,4 @@
-// Stand-in for the Supersonic ad SDK's placement: which placement a rewarded video ran in and what it
-// rewards.
+// Stand-in for the Supersonic ad SDK's placement, which the rewarded-video handler only receives.
 public class SupersonicPlacement
 {
-	public string placementName = "DefaultRewardedVideo";
-	public int rewardAmount = 1;
 }

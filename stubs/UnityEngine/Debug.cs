@@ -18,7 +18,7 @@ namespace UnityEngine
 		/// <summary>min included, max excluded; min where the range is empty.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
 
-		/// <summary>Both ends included.</summary>
+		/// <summary>min included, max excluded but for rounding to float.</summary>
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 	}
 }
