@@ -3,9 +3,9 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Plays the engine's part: starts the loading scene, runs frames until the mission is built, prints
-/// what the game built, lifts the pause as the mission's start button would, runs a few seconds and
-/// quits.
+/// Plays the engine's part: starts the first scene, then the loading scene, runs frames until the
+/// mission is built, prints what the game built, lifts the pause as the mission's start button
+/// would, runs a few seconds and quits.
 /// </summary>
 public static class Program
 {
@@ -13,6 +13,7 @@ public static class Program
 	{
 		EngineHost.Echo = false;
 		Scenes.Register();
+		EngineHost.LoadScene(LoadingMgr.SCENE_LOGO);
 		EngineHost.LoadScene(Scenes.Loading);
 
 		if (!EngineHost.RunUntil(() => TagMgr.GameMgr != null && TagMgr.GameMgr.bLoadingCpmplete, 3000))

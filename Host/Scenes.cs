@@ -13,6 +13,7 @@ public static class Scenes
 
 	public static void Register()
 	{
+		EngineHost.RegisterScene(LoadingMgr.SCENE_LOGO, BuildFirst);
 		EngineHost.RegisterScene(Loading, BuildLoading);
 		EngineHost.RegisterScene(LoadingMgr.SCENE_GAME, BuildGame);
 		EngineHost.RegisterScene("GameUIScene", BuildGameUI);
@@ -79,15 +80,23 @@ public static class Scenes
 		return keys;
 	}
 
-	static void BuildLoading()
+	/// <summary>
+	/// The game's first scene, loaded once a run before the loading scene: the analytics and ad
+	/// managers, which keep themselves from then on.
+	/// </summary>
+	static void BuildFirst()
 	{
-		AddKeys();
-
 		var analytics				= new GameObject("GoogleAnalyticsManager");
 		analytics.AddComponent<GoogleAnalyticsManager>().googleAnalytics
 			= Child(analytics, "GoogleAnalyticsV4", Vector3.zero).AddComponent<GoogleAnalyticsV4>();
 
 		new GameObject("SupersonicManager").AddComponent<SupersonicManager>();
+	}
+
+	/// <summary>The loading scene, entered before every mission.</summary>
+	static void BuildLoading()
+	{
+		AddKeys();
 
 		var loading					= new GameObject("Loading");
 		Transform bar				= Child(loading, "LoadingBar", Vector3.zero).transform;

@@ -45,7 +45,9 @@ public class LoadingMgr : MonoBehaviour
 	
 	public IEnumerator Load()
 	{
-		PrefsMgr.LoadPrefs();
+		// The device's options are read once a run, on the first pass, before the tables load.
+		if (!TableMgr.loaded)
+			PrefsMgr.LoadPrefs();
 		TableMgr.LoadAll();
 		TableMgr.SetDefault();
 		yield return new WaitForEndOfFrame();

@@ -1,8 +1,9 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
-/// The lobby's UI: its message popup, the mission information panel, the gold exchange and the
-/// free ad count.
+/// The lobby's UI: its music, its message popup, the mission information panel, the gold exchange
+/// and the free ad count.
 /// </summary>
 public class MainUIMgr : MonoBehaviour
 {
@@ -22,6 +23,15 @@ public class MainUIMgr : MonoBehaviour
 	void Awake()
 	{
 		TagMgr.MainUIMgr = this;
+	}
+
+	IEnumerator Start()
+	{
+		// The lobby music replaces the last mission's, as GameMgr loads the sound manager if needed.
+		if(TagMgr.SoundMgr == null)
+		{ yield return StartCoroutine(SingletonGO2<SoundMgr>.LoadManager(true)); }
+
+		TagMgr.SoundMgr.PlaySoundBGMLoby();
 	}
 
 	/// <summary>

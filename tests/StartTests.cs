@@ -119,6 +119,29 @@ public class StartTests
 	}
 
 	[Fact]
+	public void AfterALandingTheLobbyPicksTheNextMissionWithItsFighterMusicAndOneSetOfServices()
+	{
+		// With this seed both missions pick the same in-game track.
+		EngineHost.Seed(1);
+		EngineHost.LoadScene(LoadingMgr.SCENE_LOGO);
+		StartGame();
+		TagMgr.GameUIMgr.InGame_GoLanding();
+		Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == LoadingMgr.SCENE_MENU, 10));
+		EngineHost.Frame();
+
+		MainPivot.selectIdx			= 2;
+		MissionInfoCtl.mSelectIdx	= 1;
+		StartGame();
+
+		Assert.Equal("Airplane_02(Clone)", TagMgr.AirplaneCtl.name);
+		Assert.Equal(1, EpisodeCtl.CurrentMissionIdx());
+		GameObject bgm = Assert.Single(With<SoundCtl>());
+		Assert.Contains(bgm.name, new[] { "Sound_002(Clone)", "Sound_003(Clone)" });
+		Assert.Single(With<SupersonicManager>());
+		Assert.Single(With<GoogleAnalyticsManager>());
+	}
+
+	[Fact]
 	public void TimedSpotSpawnsEverySpawnTimeOnlyWhileRunningAndStopsAtSpawnMax()
 	{
 		StartGame();
