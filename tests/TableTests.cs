@@ -35,7 +35,7 @@ public class TableTests
 			TableMgr.researchTabGradeLink[4][1].Count, TableMgr.repairGradeLink[2].Count, TableMgr.initGradeLink[1].Count,
 			TableMgr.dailyQuest_InfoList[2].Count, TableMgr.missionRewardGroup[3].Count,
 		};
-		int[] expected = { 10, 1, 5, 3, 4, 12, 4, 9, 6, 8, 1, 1, 2, 236, 29, 9, 5, 3, 2, 1, 5, 14, 28, 4, 4, 12, 16, 12, 1, 4, 2, 2, 5, 3 };
+		int[] expected = { 10, 1, 5, 3, 4, 18, 6, 9, 6, 8, 1, 1, 2, 236, 29, 9, 5, 3, 2, 1, 5, 14, 28, 4, 4, 12, 16, 12, 1, 4, 2, 2, 5, 3 };
 		Assert.True(TableMgr.loaded);
 		Assert.Equal(expected, Counts());
 
@@ -110,10 +110,10 @@ public class TableTests
 		TableMgr.SaveCheckResult(true);
 	}
 
-	static void Select(int group, int difficulty)
+	static void Select(int group, int difficulty, int episode = 0)
 	{
 		C.userGroup = group;
-		EpisodeCtl.selectIdx = 0;
+		EpisodeCtl.selectIdx = episode;
 		DifficultyBtn.DifficultyLevel = difficulty;
 		EpisodeCtl.SetMissionUpdate();
 	}
@@ -171,6 +171,13 @@ public class TableTests
 		Assert.Equal(4, C.saveData2[1]);
 		Assert.Equal(group1, C.saveData1);
 		Assert.Equal(MainUIMgr.STATE.MissionInfo, MainUIMgr.state);
+
+		// The episode that the wins opened is then played: its first mission loads.
+		Select(1, 0, 1);
+		MissionInfoCtl.mSelectIdx = 0;
+		EngineHost.LoadScene(LoadingMgr.SCENE_GAME);
+		Assert.True(EngineHost.RunUntil(() => TagMgr.GameMgr != null && TagMgr.GameMgr.bLoadingCpmplete, 500));
+		World.NoErrors();
 	}
 
 	[Fact]
