@@ -27,7 +27,8 @@ public class MainUIMgr : MonoBehaviour
 
 	IEnumerator Start()
 	{
-		// The lobby music replaces the last mission's, as GameMgr loads the sound manager if needed.
+		// Loads the sound manager where it is not loaded yet, as GameMgr does; the lobby music then
+		// replaces the last mission's.
 		if(TagMgr.SoundMgr == null)
 		{ yield return StartCoroutine(SingletonGO2<SoundMgr>.LoadManager(true)); }
 

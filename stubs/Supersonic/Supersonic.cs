@@ -1,5 +1,5 @@
-// Stand-in for the Supersonic ad SDK's agent: a rewarded video is available only after initRewardedVideo
-// and is then watched at once; an interstitial is ready only after loadInterstitial.
+// Stand-in for the Supersonic ad SDK's agent: a rewarded video is available only after
+// initRewardedVideo and is then watched at once; an interstitial is ready only after loadInterstitial.
 // It pays nothing itself; the game's handlers of SupersonicEvents do.
 using UnityEngine;
 
