@@ -182,7 +182,7 @@ public class Constant {
 		int[] up = UserGetUPInfo(realIndex);
 		// Each nibble holds at most 15, so the pair's sum is capped at 15. For example, 7+8 is
 		// rejected.
-		if (temp < startIndex || temp > endIndex || temp - startIndex > TableMgr.fighter[idx].MaxResearch || temp - startIndex > GetMaxResearchCnt(idx) || up[0] == 15 || up[1] == 15 || (up[0] + up[1]) >= 15) {
+		if (temp < startIndex || temp > endIndex || temp - startIndex >= TableMgr.fighter[idx].MaxResearch || temp - startIndex >= GetMaxResearchCnt(idx) || up[0] == 15 || up[1] == 15 || (up[0] + up[1]) >= 15) {
 			return false;
 		}
 		

@@ -50,7 +50,7 @@ public class FighterStatistic : MonoBehaviour {
 
         this.hp.text = string.Format("[8C8AF1FF]{0:n0}[-][AFFF77FF](+{1})[-][8C8AF1FF] / {2:n0}[-]", hp, head, TableMgr.fighter[idx].MaxHp);
         maxSpeed.text = string.Format("[8C8AF1FF]{0:n0}Km[-][AFFF77FF](+{1})[-][8C8AF1FF] / {2:n0}Km[-]", maxTopSpeed, top, TableMgr.fighter[idx].MaxTopSpeed * 12);
-        turnRate.text = string.Format("[8C8AF1FF]{0:n0}m/s[-]", TableMgr.fighter[idx].TurnRate.ToString());
+        turnRate.text = string.Format("[8C8AF1FF]{0:n0}m/s[-]", TableMgr.fighter[idx].TurnRate);
         this.research.text = string.Format("{0} / {1}[FF0000FF]({2})[-]", research , maxResearch, fix);
         btnFix.isEnabled = (fix < 0);
         btnReset.isEnabled = research > 0;

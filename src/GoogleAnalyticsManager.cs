@@ -31,8 +31,9 @@ public class GoogleAnalyticsManager : MonoBehaviour
 		googleAnalytics.bundleIdentifier				= "com.example.aospackage";
 		googleAnalytics.bundleVersion					= "1.13";
 		// The settings are set on the referenced object before Instantiate, so the copy receives
-		// them; StartSession is still called on the original.
-		Instantiate(googleAnalytics);
+		// them; the copy is kept across scene loads and is the tracker from here on.
+		googleAnalytics = Instantiate(googleAnalytics);
+		DontDestroyOnLoad(googleAnalytics.gameObject);
 
 		googleAnalytics.StartSession();
 	}

@@ -18,10 +18,13 @@ public class LabGrid : MonoBehaviour {
             grid = GetComponent<UIGrid>();
         }
 
-        // The cell count is fixed when Start runs. ResetData reuses the same cells, so a fighter
-        // whose grade has fewer rows would overrun list and one with more leaves rows unshown.
+        // Cells are made for the grade with the most rows in this tab, and ResetData reuses them,
+        // so any fighter's rows fit; cells past the selected grade's rows are hidden.
         List<short> list			= TableMgr.researchTabGradeLink[tabIndex][TableMgr.fighter[MainPivot.selectIdx].Grade];
-        int goldItemCnt	            = list.Count;
+        int goldItemCnt	            = 0;
+        foreach (List<short> rows in TableMgr.researchTabGradeLink[tabIndex].Values) {
+            goldItemCnt             = rows.Count > goldItemCnt ? rows.Count : goldItemCnt;
+        }
 
         objs						= new GameObject[goldItemCnt];
         items						= new LabOnClick[goldItemCnt];
@@ -33,7 +36,10 @@ public class LabGrid : MonoBehaviour {
             // Cells are placed in one row at cellWidth steps: cell 2 sits at x = 2 * cellWidth.
             objs[i].transform.localPosition = new Vector3(i * grid.cellWidth, 0f, 0f);
             items[i]                = objs[i].GetComponent<LabOnClick>();
-            items[i].SetValue(list[i]);
+            objs[i].SetActive(i < list.Count);
+            if (i < list.Count) {
+                items[i].SetValue(list[i]);
+            }
         }
     }
 
@@ -45,7 +51,10 @@ public class LabGrid : MonoBehaviour {
 
         List<short> list            = TableMgr.researchTabGradeLink[tabIndex][TableMgr.fighter[MainPivot.selectIdx].Grade];
         for (int i = 0; i < objs.Length; ++i) {
-            items[i].SetValue(list[i]);
+            objs[i].SetActive(i < list.Count);
+            if (i < list.Count) {
+                items[i].SetValue(list[i]);
+            }
         }
     }
 }

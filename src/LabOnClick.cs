@@ -29,6 +29,8 @@ public class LabOnClick : MonoBehaviour {
         int priceMemo2              = TableMgr.researchInstitute_Info[index].PriceType2;
 
  		iconType1                   .spriteName = TableMgr.item_info[priceMemo].imageName;
+		iconType2.gameObject.SetActive(priceMemo2 >= 0);
+		labelType2.gameObject.SetActive(priceMemo2 >= 0);
 		// Name is the part after " / " or "-" in the type text, or the whole text when there is no
 		// separator. Most types then replace it with a UI text.
 		string[]	enumTEXT          = TableMgr.researchType[TableMgr.researchInstitute_Info[index].UPType].Text.Split(s, StringSplitOptions.None);
@@ -52,8 +54,7 @@ public class LabOnClick : MonoBehaviour {
 			(  type == 13 		&& TableMgr.GetAirplaneData(Lab.index, (TableMgr.eRESEARCH_TYPE)type) <= TableMgr.GetMaxData(Lab.index, (TableMgr.eRESEARCH_TYPE)type))) {	// 자동조준이고 최대치일 때
             labelType1.text         = "-";
 			// A negative second price type means there is only one price, so its icon and label
-			// are hidden. They are never shown again if this cell is later reused for a two-price
-			// row.
+			// are hidden; they show again when the cell is reused for a two-price row.
 			if (priceMemo2 >= 0) {
 				iconType2.spriteName	= TableMgr.item_info[priceMemo2].imageName;
 				labelType2.text			= "-";

@@ -178,7 +178,7 @@ public static class Shuffle
 		{
 			int temp = data[i];
 
-			int change = Random.Range(0, data.Length);
+			int change = Random.Range(i, data.Length);
 			data[i] = data[change];
 			data[change] = temp;
 		}
@@ -190,7 +190,7 @@ public static class Shuffle
 		{
 			float temp = data[i];
 
-			int change = Random.Range(0, data.Length);
+			int change = Random.Range(i, data.Length);
 			data[i] = data[change];
 			data[change] = temp;
 		}

@@ -173,8 +173,6 @@ public class SoundMgr : ResourceManager<SoundMgr>
 	}
 	public void StopSoundAutoCannon() {
         Debug.Log("PrefsMgr._FX : " + PrefsMgr._FX);
-		// Stopping is also skipped while _FX is 0, so this only acts when effects are enabled.
-		if (PrefsMgr._FX == 0) return;
 		if (autoCannon!= null) {
 			if (autoCannon.GetComponent<AudioSource>().isPlaying == true) {
 				autoCannon.GetComponent<AudioSource>().Stop();
@@ -183,7 +181,6 @@ public class SoundMgr : ResourceManager<SoundMgr>
 	}
 	
 	public void StopSoundGun() {
-		if (PrefsMgr._FX == 0) return;
 		if (gun!= null) {
 			if (gun.GetComponent<AudioSource>().isPlaying == true) {
 				gun.GetComponent<AudioSource>().Stop();
@@ -206,7 +203,6 @@ public class SoundMgr : ResourceManager<SoundMgr>
 	}
 	
 	public void StopSoundBoosterUp() {
-		if (PrefsMgr._FX == 0) return;
 		if (boosterUp!= null) {
 			if (boosterUp.GetComponent<AudioSource>().isPlaying == true) {
 				boosterUp.GetComponent<AudioSource>().Stop();

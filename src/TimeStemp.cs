@@ -44,12 +44,13 @@ public static class TimeStemp
 	public static int GetNextDay()
 	{
 		// 밀리 세컨드까지 계산
-		var time = new TimeSpan(0, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+		var now = DateTime.Now;
+		var time = new TimeSpan(0, now.Hour, now.Minute, now.Second, now.Millisecond);
 		var temp = time.Ticks;
 
 		// This is today's local midnight plus one day, so at 15:30 the result is about 510 minutes
 		// past GetTimeStemp.
-		var dt = DateTime.Now.AddTicks(-temp).AddDays(1);
+		var dt = now.AddTicks(-temp).AddDays(1);
 
 		TimeSpan interval = dt - startTime;
 

@@ -238,6 +238,36 @@ public class LabTests
 	}
 
 	[Fact]
+	public void ReopeningForAGradeWithFewerOrMoreRowsShowsItsOwnCellsAndPrices()
+	{
+		List<short> tab0 = TableMgr.researchTabGradeLink[0][2], tab1 = TableMgr.researchTabGradeLink[1][2];
+		var rows = new[] { new List<short>(tab0), new List<short>(tab1) };
+		try
+		{
+			tab0.Remove(14);		// Eagle's grade: two-price row 15 alone, where Hawk's cell 0 has one price
+			tab1.Add(17);			// and three rows on tab 1, where Hawk has two
+			Build();
+			Assert.False(Cell(0, 0).labelType2.gameObject.activeSelf);
+			Assert.False(Cell(1, 2).gameObject.activeSelf);
+
+			Reopen(2);
+			Assert.True(Cell(0, 0).iconType2.gameObject.activeSelf && Cell(0, 0).labelType2.gameObject.activeSelf);
+			Assert.False(Cell(0, 1).gameObject.activeSelf);
+			Assert.True(Cell(1, 2).gameObject.activeSelf);
+			Assert.Equal("Power EN", Cell(1, 2).labelName.text);
+			Reopen(Hawk);
+			Assert.True(Cell(0, 1).gameObject.activeSelf);
+			Assert.False(Cell(1, 2).gameObject.activeSelf);
+			World.NoErrors();
+		}
+		finally
+		{
+			tab0.Clear(); tab0.AddRange(rows[0]);
+			tab1.Clear(); tab1.AddRange(rows[1]);
+		}
+	}
+
+	[Fact]
 	public void UnlockChecksTheBalanceAsksByNameThenPaysAndUnlocks()
 	{
 		Me.UdateUserAir(2, true);
@@ -361,6 +391,8 @@ public class LabTests
 		Assert.False(Me.UpdateUpInfo(Hawk, 0, 4));		// 15 steps in one slot
 		Me.SetMaxResearchCnt(Hawk, 1);
 		Assert.False(Me.UpdateUpInfo(Hawk, 0, 5));		// count 2 over cap 1
+		Me.SetMaxResearchCnt(Hawk, 2);
+		Assert.False(Me.UpdateUpInfo(Hawk, 0, 5));		// count 2 at cap 2
 		Assert.Equal(2, Me.GetResearchCnt(Hawk));
 
 		for (int i = 0; i < 21; ++i) Me.data[Hawk * 20 + i] = 0x11;

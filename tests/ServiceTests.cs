@@ -190,10 +190,15 @@ public class ServiceTests
 		GoogleAnalyticsV4 copy = Assert.Single(EngineHost.Objects.Select(o => o.GetComponent<GoogleAnalyticsV4>()), c => c != null && c != ga);
 		Assert.Equal(new[] { ga.androidTrackingCode, ga.productName, ga.bundleIdentifier, ga.bundleVersion },
 			new[] { copy.androidTrackingCode, copy.productName, copy.bundleIdentifier, copy.bundleVersion });
-		Assert.True(ga.sessionOpen);
+		// The session runs on the copy, which outlives the next scene load.
+		Assert.True(copy.sessionOpen && !ga.sessionOpen);
+		EngineHost.LoadScene("SkyBoxMgr");
+		EngineHost.Frame();
+		Assert.Same(copy, go.GetComponent<GoogleAnalyticsManager>().googleAnalytics);
+		Assert.True(copy);
 
 		EngineHost.Quit();
-		Assert.False(ga.sessionOpen);
+		Assert.False(copy.sessionOpen);
 	}
 
 	static SoundMgr LoadSound()
@@ -249,6 +254,17 @@ public class ServiceTests
 		sound.PlaySoundAutoCannon(5);
 		foreach (int row in new[] { 4, 55, 5 })
 			Assert.True(Loop(row).loop && Loop(row).isPlaying);
+		sound.StopSoundGun();
+		sound.StopSoundBoosterUp();
+		sound.StopSoundAutoCannon();
+		foreach (int row in new[] { 4, 55, 5 })
+			Assert.False(Loop(row).isPlaying);
+
+		// Effects turned off while the loops play: they still stop.
+		sound.PlaySoundGun(4);
+		sound.PlaySoundBoosterUp();
+		sound.PlaySoundAutoCannon(5);
+		PrefsMgr.SetFX(0f);
 		sound.StopSoundGun();
 		sound.StopSoundBoosterUp();
 		sound.StopSoundAutoCannon();
