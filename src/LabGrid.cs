@@ -18,9 +18,8 @@ public class LabGrid : MonoBehaviour {
             grid = GetComponent<UIGrid>();
         }
 
-        // Cells are made for the grade with the most rows in this tab, and ResetData reuses them,
+        // Cells are made for the grade with the most rows in this tab, and ResetData fills them,
         // so any fighter's rows fit; cells past the selected grade's rows are hidden.
-        List<short> list			= TableMgr.researchTabGradeLink[tabIndex][TableMgr.fighter[MainPivot.selectIdx].Grade];
         int goldItemCnt	            = 0;
         foreach (List<short> rows in TableMgr.researchTabGradeLink[tabIndex].Values) {
             goldItemCnt             = rows.Count > goldItemCnt ? rows.Count : goldItemCnt;
@@ -36,11 +35,8 @@ public class LabGrid : MonoBehaviour {
             // Cells are placed in one row at cellWidth steps: cell 2 sits at x = 2 * cellWidth.
             objs[i].transform.localPosition = new Vector3(i * grid.cellWidth, 0f, 0f);
             items[i]                = objs[i].GetComponent<LabOnClick>();
-            objs[i].SetActive(i < list.Count);
-            if (i < list.Count) {
-                items[i].SetValue(list[i]);
-            }
         }
+        ResetData();
     }
 
     public void ResetData() {

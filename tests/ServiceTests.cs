@@ -246,30 +246,24 @@ public class ServiceTests
 		sound.PlaySoundEff(6);
 		Assert.Equal(2, Sounds(6).Length);
 
-		sound.PlaySoundGun(4);
-		sound.PlaySoundGun(4);
-		sound.PlaySoundBoosterUp();
-		sound.PlaySoundBoosterUp();
-		sound.PlaySoundAutoCannon(5);
-		sound.PlaySoundAutoCannon(5);
-		foreach (int row in new[] { 4, 55, 5 })
-			Assert.True(Loop(row).loop && Loop(row).isPlaying);
-		sound.StopSoundGun();
-		sound.StopSoundBoosterUp();
-		sound.StopSoundAutoCannon();
-		foreach (int row in new[] { 4, 55, 5 })
-			Assert.False(Loop(row).isPlaying);
-
-		// Effects turned off while the loops play: they still stop.
-		sound.PlaySoundGun(4);
-		sound.PlaySoundBoosterUp();
-		sound.PlaySoundAutoCannon(5);
-		PrefsMgr.SetFX(0f);
-		sound.StopSoundGun();
-		sound.StopSoundBoosterUp();
-		sound.StopSoundAutoCannon();
-		foreach (int row in new[] { 4, 55, 5 })
-			Assert.False(Loop(row).isPlaying);
+		// The second time, effects are turned off while the loops play: they still stop.
+		foreach (float fx in new[] { 1f, 0f })
+		{
+			sound.PlaySoundGun(4);
+			sound.PlaySoundGun(4);
+			sound.PlaySoundBoosterUp();
+			sound.PlaySoundBoosterUp();
+			sound.PlaySoundAutoCannon(5);
+			sound.PlaySoundAutoCannon(5);
+			foreach (int row in new[] { 4, 55, 5 })
+				Assert.True(Loop(row).loop && Loop(row).isPlaying);
+			PrefsMgr.SetFX(fx);
+			sound.StopSoundGun();
+			sound.StopSoundBoosterUp();
+			sound.StopSoundAutoCannon();
+			foreach (int row in new[] { 4, 55, 5 })
+				Assert.False(Loop(row).isPlaying);
+		}
 
 		PrefsMgr.SetVivration(1);
 		sound.Vibrate();
