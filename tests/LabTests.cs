@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: the lab's research, unlock, reset and repair of the fighter picked in MainPivot.</summary>
+/// <summary>The lab's research, unlock, reset and repair of the fighter picked in MainPivot.</summary>
 public class LabTests
 {
 	const int Hawk = 1;		// grade 1, bought but locked, M 3,000 to unlock, MaxResearch 10

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 6: the lobby's episodes, store, gold exchange, daily quests, quest progress and item tooltips.</summary>
+/// <summary>The lobby's episodes, store, gold exchange, daily quests, quest progress and item tooltips.</summary>
 public class LobbyTests
 {
 	static Constant Me { get { return Constant.Instance; } }

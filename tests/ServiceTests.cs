@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 7, services: rewarded and interstitial ads, analytics, sound and the options, each on
+/// Services: rewarded and interstitial ads, analytics, sound and the options, each on
 /// objects built as the scenes build them.
 /// </summary>
 public class ServiceTests

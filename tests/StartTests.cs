@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the game starts in its loading scene, loads the save and the managers, opens the game
+/// The game starts in its loading scene, loads the save and the managers, opens the game
 /// scene and builds the chosen mission there.
 /// </summary>
 public class StartTests

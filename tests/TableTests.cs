@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3, tables: loading, texts, the save files, mission progress, daily quests and the
+/// Tables: loading, texts, the save files, mission progress, daily quests and the
 /// lab, reset, repair and quest figures read from the rows in the table notes.
 /// </summary>
 public class TableTests
