@@ -258,9 +258,9 @@ public class Constant {
 		if (pt >= 0) {
 			int _itemType = TableMgr.item_info[pt].ItemType;
 			switch(_itemType) {
-			case (int)TableMgr.IFYTPE.M:		res = userM.Self;	break;
-			case (int)TableMgr.IFYTPE.GOLD:		res = userGold.Self;break;
-			case (int)TableMgr.IFYTPE.OTHER:	res = userItems[pt];break;
+			case (int)TableMgr.eITEM_TYPE.M:		res = userM.Self;	break;
+			case (int)TableMgr.eITEM_TYPE.GOLD:		res = userGold.Self;break;
+			case (int)TableMgr.eITEM_TYPE.OTHER:	res = userItems[pt];break;
 			}
 		}
 		return res;

@@ -113,21 +113,21 @@ public class Lab : MonoBehaviour {
         int unlockPriceType = TableMgr.item_info[priceType].ItemType;
 
         switch (unlockPriceType) {
-            case 1:// mileage
+            case (int)TableMgr.eITEM_TYPE.M:// mileage
                 if (Constant.Instance.userM.Self < price) {
                     TagMgr.MainUIMgr.CreatePopup(4, new object[0]);
                     return;
                 }
                 break;
 
-            case 2:// gold
+            case (int)TableMgr.eITEM_TYPE.GOLD:// gold
                 if (Constant.Instance.userGold.Self < price) {
                     TagMgr.MainUIMgr.CreatePopup(3, new object[0]);
                     return;
                 }
                 break;
 
-            case 3:// item
+            case (int)TableMgr.eITEM_TYPE.OTHER:// item
                 if (Constant.Instance.userItems[priceType] < price) {
                     return;
                 }

@@ -92,13 +92,13 @@ public class LabPopup : MonoBehaviour {
     void Pay(int priceType, int price) {
         Constant c = Constant.Instance;
         switch (TableMgr.item_info[priceType].ItemType) {
-            case (int)TableMgr.IFYTPE.M:
+            case (int)TableMgr.eITEM_TYPE.M:
                 c.UpdateUser(c.userBP.Self, c.userM.Self - price, c.userGold.Self);
                 break;
-            case (int)TableMgr.IFYTPE.GOLD:
+            case (int)TableMgr.eITEM_TYPE.GOLD:
                 c.UpdateUser(c.userBP.Self, c.userM.Self, c.userGold.Self - price);
                 break;
-            case (int)TableMgr.IFYTPE.OTHER:
+            case (int)TableMgr.eITEM_TYPE.OTHER:
                 c.UpdateItem(priceType, c.userItems[priceType] - price);
                 break;
         }

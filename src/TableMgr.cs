@@ -789,7 +789,7 @@ public class TableMgr
     /// <summary>
     /// Item_Info ItemType values: how a price of that item is held and paid.
     /// </summary>
-    public enum IFYTPE
+    public enum eITEM_TYPE
     {
         M = 1,
         GOLD = 2,
