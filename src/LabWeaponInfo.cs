@@ -17,7 +17,7 @@ public class LabWeaponInfo : MonoBehaviour {
             int max = TableMgr.GetMaxData(fighter, (TableMgr.eRESEARCH_TYPE)type);
             // Reload time moves in steps of 0.1, so it keeps one decimal.
             string format = (type == (int)TableMgr.eRESEARCH_TYPE.FIRE_RELOAD) ? "[8C8AF1FF]{0:n1}[-][8C8AF1FF] / {1:n1}[-]" : "[8C8AF1FF]{0:n0}[-][8C8AF1FF] / {1:n0}[-]";
-            labels[type - 2].text = string.Format(format, value, max);
+            labels[type - (int)TableMgr.eRESEARCH_TYPE.BULLET_LOAD].text = string.Format(format, value, max);
         }
     }
 }

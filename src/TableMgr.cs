@@ -3618,7 +3618,7 @@ public class TableMgr
         short uptype = (short)type;
         // Each fighter owns 20 upgrade counters, and the research type adds its enum value.
         // Example: fighter 3 with BOMB_LOAD (7) gives 3 × 20 + 7 = 67.
-        int indexToArray = idx * 20 + uptype;
+        int indexToArray = idx * Constant.MAX_LAB_TYPE + uptype;
 
         return Constant.Instance.UserGetUPInfoCnt(indexToArray);
     }
@@ -3631,7 +3631,7 @@ public class TableMgr
         short uptype = (short)type;
         short grade = fighter[idx].Grade;
         int tabType = GetResearchTabType(uptype);
-        int indexToArray = idx * 20 + uptype;
+        int indexToArray = idx * Constant.MAX_LAB_TYPE + uptype;
         int[] upDownCnt = Constant.Instance.UserGetUPInfo(indexToArray);
         int retVal1 = 0;
         int retVal2 = 0;
