@@ -20,13 +20,13 @@ public class LabGrid : MonoBehaviour {
 
         // Cells are made for the grade with the most rows in this tab, and ResetData fills them,
         // so any fighter's rows fit; cells past the selected grade's rows are hidden.
-        int goldItemCnt	            = 0;
+        int cellCnt	                = 0;
         foreach (List<short> rows in TableMgr.researchTabGradeLink[tabIndex].Values) {
-            goldItemCnt             = rows.Count > goldItemCnt ? rows.Count : goldItemCnt;
+            cellCnt                 = rows.Count > cellCnt ? rows.Count : cellCnt;
         }
 
-        objs						= new GameObject[goldItemCnt];
-        items						= new LabOnClick[goldItemCnt];
+        objs						= new GameObject[cellCnt];
+        items						= new LabOnClick[cellCnt];
 
         for (int i = 0; i < objs.Length; ++i) {
             objs[i]                 = Instantiate(item, Vector3.zero, Quaternion.identity) as GameObject;
