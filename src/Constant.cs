@@ -364,7 +364,6 @@ public class Constant {
 
 		if(checkNeedSave){
 			TableMgr.SaveForEncrypt (true);
-			checkNeedSave = false;
 		}
 
 

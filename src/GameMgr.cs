@@ -162,7 +162,7 @@ public class GameMgr : MonoBehaviour
 				}
 				else if(spots[i].type == 3)
 				{
-					GameObject obj = TagMgr.DropItemMgr.Create(spots[i].index, spots[i].transform.position, spots[i].transform.rotation);
+					TagMgr.DropItemMgr.Create(spots[i].index, spots[i].transform.position, spots[i].transform.rotation);
 				}
 				
 			}

@@ -25,8 +25,6 @@ public abstract class ResourceManager<T> : SingletonGO2<T> where T : ResourceMan
 
 		yield return request;
 
-		var text = request.asset as TextAsset;
-
 		TableMgr.LoadResourceList( ref p, out list, true );
 
 		// Slots start empty, and Create fills any slot that is still null synchronously on first
@@ -45,8 +43,6 @@ public abstract class ResourceManager<T> : SingletonGO2<T> where T : ResourceMan
 				}
 			}
 		}
-
-		text = null;
 	}
 
 	public GameObject Create( int idx )

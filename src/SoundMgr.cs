@@ -147,7 +147,7 @@ public class SoundMgr : ResourceManager<SoundMgr>
 		// The looping object is created once and reused. After it exists, later idx values are
 		// ignored.
 		if (gun == null) {
-			GameObject soundGun = (GameObject)GameObject.Instantiate(Objects[idx]);
+			GameObject soundGun = GameObject.Instantiate(Objects[idx]);
 			gun = soundGun.GetComponent<SoundCtl>();
 			gun.GetComponent<AudioSource>().loop = true;
 		}
@@ -162,7 +162,7 @@ public class SoundMgr : ResourceManager<SoundMgr>
 		if (PrefsMgr._FX == 0) return;
 		if (idx < 0) return;
 		if (autoCannon == null) {
-			GameObject soundGun = (GameObject)GameObject.Instantiate(Objects[idx]);
+			GameObject soundGun = GameObject.Instantiate(Objects[idx]);
 			autoCannon = soundGun.GetComponent<SoundCtl>();
 			autoCannon.GetComponent<AudioSource>().loop = true;
 		}
@@ -192,7 +192,7 @@ public class SoundMgr : ResourceManager<SoundMgr>
 		if (PrefsMgr._FX == 0) return;
 		if (boosterUp == null) {
 			// The booster loop always uses the TYPE_055 prefab.
-			GameObject soundBoosterUp = (GameObject)GameObject.Instantiate(Objects[(int)SoundMgr.TYPE.TYPE_055]);
+			GameObject soundBoosterUp = GameObject.Instantiate(Objects[(int)SoundMgr.TYPE.TYPE_055]);
 			boosterUp = soundBoosterUp.GetComponent<SoundCtl>();
 			boosterUp.GetComponent<AudioSource>().loop = true;
 		}
@@ -253,7 +253,7 @@ public class SoundMgr : ResourceManager<SoundMgr>
 		// track keeps playing without a restart, and only a log line is written.
 		if (ran < Objects.Length && ran > -1 && bgmLobbyIdxBackup != ran) { 
 			if (null != bgmLobbyObj) {GameObject.DestroyObject(bgmLobbyObj); bgmLobbyObj = null;}
-			if (!!Objects[ran]) { bgmLobbyObj = (GameObject)GameObject.Instantiate(Objects[ran]); }
+			if (!!Objects[ran]) { bgmLobbyObj = GameObject.Instantiate(Objects[ran]); }
             bgmLobbyIdxBackup = ran;
             
 		} else {
@@ -286,7 +286,7 @@ public class SoundMgr : ResourceManager<SoundMgr>
 
 		if (ran < Objects.Length && ran > -1 && bgmIngameIdxBackup != ran) { 
 			if (null != bgmIngameObj) { GameObject.DestroyObject(bgmIngameObj);	bgmIngameObj = null; }
-			if (!!Objects[ran]) { bgmIngameObj = (GameObject)GameObject.Instantiate(Objects[ran]); }
+			if (!!Objects[ran]) { bgmIngameObj = GameObject.Instantiate(Objects[ran]); }
             bgmIngameIdxBackup = ran;
 		} else {
 			Debug.Log("PlaySoundBGMIngame Sound Create Idx Error!::: " + ran);		

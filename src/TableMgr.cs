@@ -977,7 +977,6 @@ public class TableMgr
             // Group 1 writes into saveData1 and every other group into saveData2. Both branches
             // below apply the same rules, each to its own array.
             int arm = EpisodeCtl.GetGroup();
-            int num = -1;
             int pos = 0;
 
             // With episode 0, pos stays 0, so its block starts right at offset 20.
@@ -996,8 +995,6 @@ public class TableMgr
 
             if(arm == 1)
             {
-                num = Constant.Instance.saveData1[EpisodeCtl.selectIdx];
-
                 // A mission slot at 1 becomes 2 on success. A slot already at 2 stays 2, and a
                 // slot at 0 is not raised here.
                 if(Constant.Instance.saveData1[pos] == 1)
@@ -1134,8 +1131,6 @@ public class TableMgr
             else
             {
                 // Same rules as the group-1 branch, applied to saveData2.
-                num = Constant.Instance.saveData2[EpisodeCtl.selectIdx];
-
                 if(Constant.Instance.saveData2[pos] == 1)
                 {
                     Constant.Instance.saveData2[pos] = 2;
@@ -4145,11 +4140,11 @@ public class TableMgr
             // target repeats. Example: QuestValue 10 and UpstepValue 2 give 40 at stored level 2,
             // or 20 when 2 is the cap. _Num indexes both questLV and quest_Info, so the rows must
             // follow the saved quest order.
-            return Mathf.Pow((float)quest_Info[_Num].UpstepValue, Constant.Instance.questLV[_Num] - 1) * quest_Info[_Num].QuestValue;
+            return Mathf.Pow(quest_Info[_Num].UpstepValue, Constant.Instance.questLV[_Num] - 1) * quest_Info[_Num].QuestValue;
         }
         else
         {
-            return Mathf.Pow((float)quest_Info[_Num].UpstepValue, Constant.Instance.questLV[_Num]) * quest_Info[_Num].QuestValue;
+            return Mathf.Pow(quest_Info[_Num].UpstepValue, Constant.Instance.questLV[_Num]) * quest_Info[_Num].QuestValue;
         }
     }
 
