@@ -79,7 +79,7 @@ public class ServiceTests
 		ads.ShowRewardedVideo(0);
 		Assert.Equal(1, C.userFreeAD);
 		Assert.InRange(PrefsMgr._ShowAD, before + 120, TableMgr.GetTimestamp() + 120);
-		Assert.Equal((float)PrefsMgr._ShowAD, PlayerPrefs.GetFloat("ShowAD"));
+		Assert.Equal(PrefsMgr._ShowAD, PlayerPrefs.GetFloat("ShowAD"));
 
 		// In game, mission A1 (no target to protect): a reward pick from group 1, whose rows
 		// 0, 1, 2 give 100 M, 5 gold, one repair kit.
