@@ -162,8 +162,8 @@ public class SoundMgr : ResourceManager<SoundMgr>
 		if (PrefsMgr._FX == 0) return;
 		if (idx < 0) return;
 		if (autoCannon == null) {
-			GameObject soundGun = GameObject.Instantiate(Objects[idx]);
-			autoCannon = soundGun.GetComponent<SoundCtl>();
+			GameObject soundAutoCannon = GameObject.Instantiate(Objects[idx]);
+			autoCannon = soundAutoCannon.GetComponent<SoundCtl>();
 			autoCannon.GetComponent<AudioSource>().loop = true;
 		}
 		
